@@ -1,0 +1,5 @@
+namespace Communication.Commons.Defines.Handlers
+{
+    public delegate void NonParamHandler();
+    public delegate void WithParamHandler(object param);
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Reflection;
+
+
+namespace Communication.Supports
+{
+    public class DataSearch<T>
+    {
+        public IList<T> Search(IList<T> list, string field, object data)
+        {
+            if (list == null) return null;
+            if (data == null)return list;
+
+            PropertyInfo fieldInfo = typeof(T).GetProperty(field);
+            if(fieldInfo.PropertyType != data.GetType())
+            {
+                return null;
+            }
+
+            if (fieldInfo.PropertyType == typeof(int))
+            {
+                int temp = (int)data;
+                return SearchInt(fieldInfo, list, temp);
+            }
+            else if (fieldInfo.PropertyType == typeof(string))
+            {
+                string temp = (string)data;
+                return SearchString(fieldInfo, list, temp);
+            }
+            else if (fieldInfo.PropertyType == typeof(DateTime))
+            {
+                DateTime temp = (DateTime)data;
+                return SearchDateTime(fieldInfo, list, temp);
+            }
+            throw new Exception("Not support");
+        }
+        private IList<T> SearchInt(PropertyInfo fieldInfo, IList<T> list, int data)
+        {
+            IList<T> ret = new List<T>();
+            int temp = -1;
+            for(int i = 0; i < list.Count; i++)
+            {
+                temp = (int) fieldInfo.GetValue(list[i], null);
+                if(temp == data)
+                {
+                    ret.Add(list[i]);
+                }
+            }
+            return ret;
+        }
+        private IList<T> SearchString(PropertyInfo fieldInfo, IList<T>list ,string data)
+        {
+            IList<T> ret = new List<T>();
+            string temp = "";
+            for(int i = 0; i < list.Count; i++)
+            {
+                temp = (string)fieldInfo.GetValue(list[i], null);
+                if(CheckString(data, temp))
+                {
+                    ret.Add(list[i]);
+                }
+            }
+            return ret;
+        }
+        private IList<T> SearchDateTime(PropertyInfo fieldInfo, IList<T> list, DateTime data)
+        {
+            IList<T> ret = new List<T>();
+            DateTime temp = DateTime.Now;
+            for (int i = 0; i < list.Count; i++)
+            {
+                temp = (DateTime)fieldInfo.GetValue(list[i], null);
+                if (data.Date == temp.Date)
+                {
+                    ret.Add(list[i]);
+                }
+            }
+            return ret;
+        }
+        public bool CheckString(string str1, string str2)
+        {
+            if (str2 == null) return false;
+            int i = 0;
+            string test;
+            while (i <= str2.Length - str1.Length)
+            {
+                test = str2.Substring(i, str1.Length);
+                test = test.ToUpper();
+                str1 = str1.ToUpper();
+                if (str1 == test)
+                {                    
+                    return true;
+                }
+                i++;
+            }
+            return false;
+        }
+
+    }
+}
