@@ -5,7 +5,7 @@ using System.Security.Permissions;
 namespace Communication.TOs
 {
     [Serializable]
-    public class SystemEmailInfoEntity
+    public class SystemEmailInfoEntity : ISerializable
     {
         private string _EmailAddress    = "";
         private string _Password        = "";
