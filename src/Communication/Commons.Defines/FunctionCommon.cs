@@ -12,7 +12,7 @@ namespace Communication.Commons.Defines
         }
         public static string DateTimeToString(DateTime date)
         {
-            return date.ToString("dd-MM-yyyy");
+            return date.ToString(Constants.DateFormat);
         }
         public static void ModifyNumber(string inPut, out string outPut)
         {
