@@ -16,7 +16,6 @@ namespace Communication.Commons.Defines
         }
         public static void ModifyNumber(string inPut, out string outPut)
         {
-            string temp = "";
             outPut = "";
             try
             {
@@ -28,9 +27,7 @@ namespace Communication.Commons.Defines
                 int length = inPut.Length;
                 while (length >= 3)
                 {
-                    temp = inPut.Substring(length - 3, 3);
-                    temp = "." + temp;
-                    outPut = temp + outPut;
+                    outPut = "." + inPut.Substring(length - 3, 3) + outPut;
                     length -= 3;
                 }
                 if (length < 3)

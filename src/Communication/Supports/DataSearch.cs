@@ -21,29 +21,24 @@ namespace Communication.Supports
 
             if (fieldInfo.PropertyType == typeof(int))
             {
-                int temp = (int)data;
-                return SearchInt(fieldInfo, list, temp);
+                return SearchInt(fieldInfo, list, (int)data);
             }
             else if (fieldInfo.PropertyType == typeof(string))
             {
-                string temp = (string)data;
-                return SearchString(fieldInfo, list, temp);
+                return SearchString(fieldInfo, list, (string)data);
             }
             else if (fieldInfo.PropertyType == typeof(DateTime))
             {
-                DateTime temp = (DateTime)data;
-                return SearchDateTime(fieldInfo, list, temp);
+                return SearchDateTime(fieldInfo, list, (DateTime)data);
             }
             throw new Exception("Not support");
         }
         private IList<T> SearchInt(PropertyInfo fieldInfo, IList<T> list, int data)
         {
             IList<T> ret = new List<T>();
-            int temp = -1;
             for(int i = 0; i < list.Count; i++)
             {
-                temp = (int) fieldInfo.GetValue(list[i], null);
-                if(temp == data)
+                if((int)fieldInfo.GetValue(list[i], null) == data)
                 {
                     ret.Add(list[i]);
                 }
@@ -53,11 +48,9 @@ namespace Communication.Supports
         private IList<T> SearchString(PropertyInfo fieldInfo, IList<T>list ,string data)
         {
             IList<T> ret = new List<T>();
-            string temp = "";
             for(int i = 0; i < list.Count; i++)
             {
-                temp = (string)fieldInfo.GetValue(list[i], null);
-                if(CheckString(data, temp))
+                if(CheckString(data, (string)fieldInfo.GetValue(list[i], null)))
                 {
                     ret.Add(list[i]);
                 }
@@ -67,11 +60,9 @@ namespace Communication.Supports
         private IList<T> SearchDateTime(PropertyInfo fieldInfo, IList<T> list, DateTime data)
         {
             IList<T> ret = new List<T>();
-            DateTime temp = DateTime.Now;
             for (int i = 0; i < list.Count; i++)
             {
-                temp = (DateTime)fieldInfo.GetValue(list[i], null);
-                if (data.Date == temp.Date)
+                if (data.Date == ((DateTime)fieldInfo.GetValue(list[i], null)).Date)
                 {
                     ret.Add(list[i]);
                 }
@@ -85,8 +76,7 @@ namespace Communication.Supports
             string test;
             while (i <= str2.Length - str1.Length)
             {
-                test = str2.Substring(i, str1.Length);
-                test = test.ToUpper();
+                test = str2.Substring(i, str1.Length).ToUpper();
                 str1 = str1.ToUpper();
                 if (str1 == test)
                 {                    
