@@ -102,13 +102,13 @@ namespace Communication.Supports
             {
                 throw new CommonException("Không thể tạo ra đối tượng dịch vụ gửi mail!", "EmailSupport", "void SendEmail(MailMessage mail)");
             }
-            string[] strMyEmail = _EmailInfo.AdminEmail.Split(',');
+            string[] adminEmails = _EmailInfo.AdminEmail.Split(',');
             try
             {
                 mail.From = new MailAddress(_EmailInfo.EmailAddress, _EmailInfo.EmailName);
-                for (byte i = 0; i < strMyEmail.Length; i++)
+                for (byte i = 0; i < adminEmails.Length; i++)
                 {
-                    mail.To.Add(strMyEmail[i]);
+                    mail.To.Add(adminEmails[i]);
                 }
 
                 mail.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
